@@ -68,10 +68,10 @@ public class HowToPlayButton : MonoBehaviour {
 
 	private IEnumerator OnHowToPlay(){
 		
-		for (int i=0;i<chDetails.Length;i++)
+		for (int i=0;i<chForHowToPlay.Length;i++)
 		{
 			yield return new WaitForSeconds(0.05f);
-			howToPlayLabel.Text = howToPlayLabel.Text + chDetails[i];
+			howToPlayLabel.Text = howToPlayLabel.Text + chForHowToPlay[i];
 		}
 		audio.loop=false;
 		audio.Stop ();
@@ -93,11 +93,11 @@ public class HowToPlayButton : MonoBehaviour {
 		yield return new WaitForSeconds(audio.clip.length);
 
 		howToPlayLabel.Text=string.Empty;
-		chDetails = null;
+		chForHowToPlay = null;
 		details = "Use Joystick to Control the Movement of Fighter Jet and"+ 
 			" Tilt of Your Andriod Device To Control the Rotation of Fighter Jet."
 			+"For Fire Each Weapeon has its Own Button.";
-		chDetails = details.ToCharArray();
+		chForHowToPlay = details.ToCharArray();
 		audio.clip=typing;
 		audio.loop=true;
 		audio.Play ();

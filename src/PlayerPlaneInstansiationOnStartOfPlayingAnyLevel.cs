@@ -42,15 +42,14 @@ public class PlayerPlaneInstansiationOnStartOfPlayingAnyLevel : MonoBehaviour {
 		if (planeSelection2.planeSelectedForPlaying.Equals("F16")) {
 
 			GameObject jet=(GameObject)Instantiate (jets[3], new Vector3 (0, 0 ,0), Quaternion.identity);
-			// F16 and Mirage reuse the first engine clip rather than their own slot.
-			GameObject.Find("FlightCamera").GetComponent<AudioSource>().clip=jetSounds[0];
+			GameObject.Find("FlightCamera").GetComponent<AudioSource>().clip=jetSounds[3];
 			GameObject.Find("CockpitOutside").GetComponent<dfButton>().IsVisible=true;
 		}	
 		
 		if (planeSelection2.planeSelectedForPlaying.Equals("Mirage")) {
 			
 			GameObject jet=(GameObject)Instantiate (jets[4], new Vector3 (0, 0 ,0), Quaternion.identity);
-			GameObject.Find("FlightCamera").GetComponent<AudioSource>().clip=jetSounds[0];
+			GameObject.Find("FlightCamera").GetComponent<AudioSource>().clip=jetSounds[4];
 			GameObject.Find("CockpitOutside").GetComponent<dfButton>().IsVisible=false;
 		}	
 		
