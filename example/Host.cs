@@ -45,7 +45,8 @@ public static class Host {
 		case "hit": GameObject.FindGameObjectWithTag("Player").GetComponent<DamageManager>().HP -= (int)n[0]; break;
 		case "wait": Wait(n[0]); return;
 		case "show": Show(); return;
-		default: return;
+		case null: return;
+		default: Console.WriteLine("unknown command: " + line); return;
 		}
 		Engine.Frame();
 		Input.keys.Clear();

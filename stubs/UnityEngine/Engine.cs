@@ -224,7 +224,7 @@ namespace UnityEngine {
 		}
 
 		// Calls the behaviour's method of that name, public or private, if it has one; an exception is logged.
-		public static void Send (MonoBehaviour b, string message, params object[] args) {
+		internal static void Send (MonoBehaviour b, string message, params object[] args) {
 			MethodInfo m;
 			if (!methods.TryGetValue((b.GetType(), message), out m))
 				methods[(b.GetType(), message)] = m = b.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
