@@ -142,7 +142,7 @@ namespace UnityEngine {
 	}
 
 	public static class Time {
-		public static float time, deltaTime, realtimeSinceStartup, timeScale = 1, fixedDeltaTime = 0.02f;
+		public static float time, realtimeSinceStartup, timeScale = 1, fixedDeltaTime = 0.02f;
 	}
 
 	public static class Application {
@@ -263,8 +263,7 @@ namespace UnityEngine {
 
 		public static void Frame () {
 			Time.realtimeSinceStartup += 0.02f;
-			Time.deltaTime = 0.02f * Time.timeScale;
-			Time.time += Time.deltaTime;
+			Time.time += 0.02f * Time.timeScale;
 			MonoBehaviour[] live = Begin();
 			if (Time.timeScale > 0) {
 				foreach (MonoBehaviour b in live) Send(b, "FixedUpdate");
