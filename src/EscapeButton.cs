@@ -30,7 +30,7 @@ public class EscapeButton : MonoBehaviour {
 				}
 		
 
-		if (Input.GetKey (KeyCode.Escape)) {
+		if (Input.GetKeyDown (KeyCode.Escape)) {
 			Time.timeScale=0f;
 			
 			GameObject.Find("QuitPanel").GetComponent<dfPanel>().Opacity=1f;

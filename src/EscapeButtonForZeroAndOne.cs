@@ -17,7 +17,7 @@ public class EscapeButtonForZeroAndOne : MonoBehaviour {
 
 	void Update () {
 
-		if (Input.GetKey (KeyCode.Escape)) {
+		if (Input.GetKeyDown (KeyCode.Escape)) {
 			Time.timeScale=0f;
 
 			if(Application.loadedLevel==0){

@@ -52,6 +52,8 @@ public class missileControl : MonoBehaviour {
 				
 				if (currentDistance < oldDistance && !target.GetComponent<IsTargeted>().onTargeted) { 
 					
+					if(closestTarget!=null)
+					closestTarget.GetComponent<IsTargeted>().onTargeted=false;
 					closestTarget = target;
 					oldDistance = currentDistance;
 					target.GetComponent<IsTargeted>().onTargeted=true;

@@ -238,13 +238,15 @@ public class GameTests : IDisposable {
 	[Fact]
 	public void QuitDialogFreezesAndMutesUntilNoAndYesQuits () {
 		Fly();
-		Do("key Escape");
+		Input.keys.Add(KeyCode.Escape);
+		Do("wait 0.02");
 		Vector3 at = Jet.transform.position;
 		Assert.Equal(0, Time.timeScale);
 		Assert.Equal(1, Get<dfPanel>("QuitPanel").Opacity);
 		Assert.All(Object.FindObjectsOfType<AudioSource>(), s => Assert.True(s.mute));
-		Assert.Equal(1, Printed("Ad shown"));
 		Do("wait 0.4");
+		Input.keys.Clear();
+		Assert.Equal(1, Printed("Ad shown"));
 		Assert.Equal(at, Jet.transform.position);
 		Assert.Equal(1, Get<dfButton>("Yes").Opacity);
 		Do("tap No", "wait 0.4");
@@ -291,7 +293,9 @@ public class GameTests : IDisposable {
 
 	[Fact]
 	public void MenuAndSelectionQuitDialogsTakeTheirZOrderAndNoResumes () {
-		Do("key Escape");
+		Input.keys.Add(KeyCode.Escape);
+		Do("wait 0.2");
+		Input.keys.Clear();
 		var panel = Get<dfPanel>("QuitPanelLevel1Zero");
 		Assert.Equal(8, panel.ZOrder);
 		Assert.Equal(1, panel.Opacity);

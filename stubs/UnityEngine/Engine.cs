@@ -280,6 +280,7 @@ namespace UnityEngine {
 			foreach (MonoBehaviour b in live) Send(b, "LateUpdate");
 			foreach (MonoBehaviour b in live) Send(b, "OnGUI");
 			Input.pointerWasDown = Input.pointerDown;
+			Input.keysWereDown = new HashSet<KeyCode>(Input.keys);
 			foreach (AsyncOperation load in loads.Where(l => l.allowSceneActivation)) {
 				load.isDone = true;
 				load.progress = 1;

@@ -46,8 +46,10 @@ namespace UnityEngine {
 		public static Vector2 pointer;
 		public static bool pointerDown;
 		internal static bool pointerWasDown;
+		internal static HashSet<KeyCode> keysWereDown = new HashSet<KeyCode>();
 
-		public static bool GetKey (KeyCode key) { return keys.Contains(key); }
+		// True only in the frame that the key goes down.
+		public static bool GetKeyDown (KeyCode key) { return keys.Contains(key) && !keysWereDown.Contains(key); }
 	}
 
 	public static class Screen {
