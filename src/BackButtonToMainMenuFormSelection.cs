@@ -28,7 +28,7 @@ public class BackButtonToMainMenuFormSelection : MonoBehaviour {
 	private IEnumerator Sound(){
 
 		audio.Play();
-		yield return new WaitForSeconds(this.GetComponent<AudioSource>().audio.clip.length);
+		yield return new WaitForSeconds(audio.clip.length);
 		Application.LoadLevel(0);
 
 	}

@@ -23,7 +23,7 @@ public class BackgroundSound : MonoBehaviour {
 
 		if ((Application.loadedLevel == 1)||(Application.loadedLevel ==0)) {
 
-			AudioSource[] objs =FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
+			AudioSource[] objs =FindObjectsOfType<AudioSource>();
 			for (int i=0;i<objs.Length;i++)
 			{
 				if (objs[i].isPlaying && objs[i] != this.GetComponent<AudioSource>())

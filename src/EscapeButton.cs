@@ -24,7 +24,7 @@ public class EscapeButton : MonoBehaviour {
 
 	void Update () {
 
-		if ((bool)GameObject.FindGameObjectWithTag ("Player")) {
+		if (GameObject.FindGameObjectWithTag ("Player")) {
 		
 						playerHealth = GameObject.FindGameObjectWithTag ("Player").GetComponent<DamageManager> ().HP;
 				}
@@ -49,7 +49,7 @@ public class EscapeButton : MonoBehaviour {
 			GameObject.Find("QuitLabel").GetComponent<dfTweenGroup>().Tweens[1].Play();
 			
 			GameObject.Find("MainMenupanel").GetComponent<dfPanel>().Opacity=0;
-			AudioSource[] objs =FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
+			AudioSource[] objs =FindObjectsOfType<AudioSource>();
 			for (int i=0;i<objs.Length;i++)
 			{
 				objs[i].mute=true;
@@ -112,7 +112,7 @@ public class EscapeButton : MonoBehaviour {
 
 		}
 
-		if (planeSelection2.planeSelectedForPlaying != "Old" && (bool)GameObject.FindGameObjectWithTag ("Player")) {
+		if (planeSelection2.planeSelectedForPlaying != "Old" && GameObject.FindGameObjectWithTag ("Player")) {
 		
 			if(GameObject.FindGameObjectWithTag("Player").GetComponent<missileControl>().closestTarget!=null){
 				indicator.IsVisible=true;

@@ -46,7 +46,7 @@ public class EscapeButtonForZeroAndOne : MonoBehaviour {
 			GameObject.Find("QuitLabel").GetComponent<dfTweenGroup>().Tweens[0].Play();
 			GameObject.Find("QuitLabel").GetComponent<dfTweenGroup>().Tweens[1].Play();
 			
-			AudioSource[] objs =FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
+			AudioSource[] objs =FindObjectsOfType<AudioSource>();
 			for (int i=0;i<objs.Length;i++)
 			{
 				objs[i].mute=true;

@@ -46,7 +46,6 @@ public class FacebookHolder : MonoBehaviour {
 	}
 
 	public void Share() {
-		Facebook.FacebookDelegate fd= LogCallback;
 	
 			FB.Feed (
 				"",
@@ -60,7 +59,7 @@ public class FacebookHolder : MonoBehaviour {
 				"",
 				"",
 				null,
-				fd
+				LogCallback
 				);
 		
 	}

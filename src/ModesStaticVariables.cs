@@ -5,11 +5,10 @@ public class ModesStaticVariables : MonoBehaviour {
 	public static bool ModernSelected, ClassicSelected, InvasionSelected,BlendSelected;
 
 	void Start () {
-		bool temp=false;
-		BlendSelected=temp;
-		InvasionSelected=temp;
-		ClassicSelected =temp;
-		ModernSelected=temp;
+		BlendSelected=false;
+		InvasionSelected=false;
+		ClassicSelected =false;
+		ModernSelected=false;
 	}
 	
 
