@@ -14,7 +14,7 @@ public class PlayerPlaneInstansiationOnStartOfPlayingAnyLevel : MonoBehaviour {
 		// matches, no jet spawns and the camera target below is null.
 		if (planeSelection2.planeSelectedForPlaying.Equals("Bird")) {
 						
-			Instantiate (jets[0], new Vector3 (0, 0 ,0), Quaternion.identity);
+			Instantiate (jets[0], Vector3.zero, Quaternion.identity);
 			GameObject.Find("FlightCamera").GetComponent<AudioSource>().clip=jetSounds[0];
 			
 			GameObject.Find("CockpitOutside").GetComponent<dfButton>().IsVisible=false;
@@ -23,7 +23,7 @@ public class PlayerPlaneInstansiationOnStartOfPlayingAnyLevel : MonoBehaviour {
 
 		if (planeSelection2.planeSelectedForPlaying.Equals("Old")) {
 
-			Instantiate (jets[1], new Vector3 (0, 0 ,0), Quaternion.identity);
+			Instantiate (jets[1], Vector3.zero, Quaternion.identity);
 			GameObject.Find("FlightCamera").GetComponent<AudioSource>().clip=jetSounds[1];
 			
 			GameObject.Find("CockpitOutside").GetComponent<dfButton>().IsVisible=true;
@@ -33,7 +33,7 @@ public class PlayerPlaneInstansiationOnStartOfPlayingAnyLevel : MonoBehaviour {
 	
 		if (planeSelection2.planeSelectedForPlaying.Equals("Alien")) {
 			
-			Instantiate (jets[2], new Vector3 (0, 0 ,0), Quaternion.identity);
+			Instantiate (jets[2], Vector3.zero, Quaternion.identity);
 			GameObject.Find("FlightCamera").GetComponent<AudioSource>().clip=jetSounds[2];
 			GameObject.Find("CockpitOutside").GetComponent<dfButton>().IsVisible=false;
 						
@@ -41,14 +41,14 @@ public class PlayerPlaneInstansiationOnStartOfPlayingAnyLevel : MonoBehaviour {
 		
 		if (planeSelection2.planeSelectedForPlaying.Equals("F16")) {
 
-			Instantiate (jets[3], new Vector3 (0, 0 ,0), Quaternion.identity);
+			Instantiate (jets[3], Vector3.zero, Quaternion.identity);
 			GameObject.Find("FlightCamera").GetComponent<AudioSource>().clip=jetSounds[3];
 			GameObject.Find("CockpitOutside").GetComponent<dfButton>().IsVisible=true;
 		}	
 		
 		if (planeSelection2.planeSelectedForPlaying.Equals("Mirage")) {
 			
-			Instantiate (jets[4], new Vector3 (0, 0 ,0), Quaternion.identity);
+			Instantiate (jets[4], Vector3.zero, Quaternion.identity);
 			GameObject.Find("FlightCamera").GetComponent<AudioSource>().clip=jetSounds[4];
 			GameObject.Find("CockpitOutside").GetComponent<dfButton>().IsVisible=false;
 		}	

@@ -15,7 +15,7 @@ public class PlayingControlsUI : MonoBehaviour {
 		// 1.35.
 		float rx = Screen.width / native_width;
 		float ry = Screen.height / native_height;
-		GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(rx, ry, 1)); 
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(rx, ry, 1)); 
 		// RepeatButton returns true every frame it is held, so firing repeats. Switch fires once
 		// per click.
 		if (GUI.RepeatButton(Postion[0],"Fire",Style[0]))
