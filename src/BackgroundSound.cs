@@ -37,9 +37,9 @@ public class BackgroundSound : MonoBehaviour {
 		}
 
 
-		GameObject[] temp2=GameObject.FindGameObjectsWithTag("Explosion");
-		for (int i=0;i<temp2.Length;i++){
-			if(temp2[i].GetComponent<AudioSource>().isPlaying){
+		GameObject[] explosions=GameObject.FindGameObjectsWithTag("Explosion");
+		for (int i=0;i<explosions.Length;i++){
+			if(explosions[i].GetComponent<AudioSource>().isPlaying){
 				this.GetComponent<AudioSource>().volume=0.1f;
 				break;
 			}

@@ -28,13 +28,13 @@ public class MissionBriefing : MonoBehaviour {
 	{
 
 		GameObject.Find("MissionBriefing").GetComponent<dfButton>().IsEnabled=false;
-		StartCoroutine(waitOnStartOfGame());
+		StartCoroutine(MissionBriefingSoundAndDetail());
 			
 
 	}
 	
 
-	private IEnumerator waitOnStartOfGame(){
+	private IEnumerator MissionBriefingSoundAndDetail(){
 	
 		chDetails=null;
 
@@ -83,13 +83,13 @@ public class MissionBriefing : MonoBehaviour {
 
 		}
 				OnStartLabel.Text=string.Empty;
-		StartCoroutine(OnStart());
+		StartCoroutine(OnMissionBriefing());
 		
 		
 		
 	}
 	
-	private IEnumerator OnStart(){
+	private IEnumerator OnMissionBriefing(){
 		
 		for (int i=0;i<chDetails.Length;i++)
 		{

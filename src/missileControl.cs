@@ -31,12 +31,12 @@ public class missileControl : MonoBehaviour {
 
 		allEnemies=GameObject.FindGameObjectsWithTag("Enemy");
 				
-		for(int temp=0; temp<allEnemies.Length;temp++)
+		for(int i=0; i<allEnemies.Length;i++)
 		{
 			for(int count=0; count <colliderArray.Length; count++)
 			{
-				if(allEnemies[temp]!=colliderArray[count].gameObject)
-				allEnemies[temp].GetComponent<IsTargeted>().onTargeted=false;
+				if(allEnemies[i]!=colliderArray[count].gameObject)
+				allEnemies[i].GetComponent<IsTargeted>().onTargeted=false;
 			}
 		}
 		
